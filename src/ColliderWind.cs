@@ -19,7 +19,7 @@ public class ColliderWind : MonoBehaviour
 
         if(hit.gameObject.GetComponent<Rigidbody>())
         {
-
+            hit.gameObject.GetComponent<Rigidbody>().AddForce(forward * power);
         }
     }
 
