@@ -129,8 +129,7 @@ public class Stage
         stone.gameObject.AddComponent<Collider>();
         stone.gameObject.AddComponent<Interactable>().turnEulers = new Vector3(0, 30, 0);
 
-        trigger = new JumpTrigger { addFlames = new SharedInt { Value = 3 }, setVelocity = new SharedFloat(), velocity = new SharedVector3(),
-            jumpVelocity = new SharedFloat(), Jumper = jumper, groundCheck = groundCheck };
+        trigger = new JumpTrigger { addFlames = new SharedInt { Value = 3 }, jumpVelocity = new SharedFloat(), Jumper = jumper, groundCheck = groundCheck };
         TurnStoneRenew turnStone = new TurnStoneRenew { stoneObj = new SharedGameObject { Name = stone.name, Value = stone.gameObject } };
         tasks = hold ? new Action[] { trigger, new JumpHpld { Jumper = jumper }, turnStone } : new Action[] { trigger, turnStone };
 

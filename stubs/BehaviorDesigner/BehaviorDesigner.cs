@@ -16,15 +16,12 @@ namespace BehaviorDesigner.Runtime
 
 namespace BehaviorDesigner.Runtime.Tasks
 {
-    public enum TaskStatus { Failure, Success, Running }
+    public enum TaskStatus { Running }
 
     public abstract class Action
     {
         public virtual void OnStart() { }
 
-        public virtual TaskStatus OnUpdate()
-        {
-            return TaskStatus.Success;
-        }
+        public abstract TaskStatus OnUpdate();
     }
 }
