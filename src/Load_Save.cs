@@ -113,6 +113,12 @@ public class Load_Save : MonoBehaviour
     /// </summary>
     public void Load()
     {
+        // A name with no saved map loads nothing and leaves the scene as it is.
+        if (PlayerPrefs.GetString(loadName) == "")
+        {
+            return;
+        }
+
         // Items are children of tiles, so clearing ground's children removes both.
         foreach (Transform item in Camera.main.GetComponent<GameSetUp>().ground)
         {

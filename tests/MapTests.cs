@@ -70,6 +70,13 @@ public class MapTests
             }
         }
         Assert.Equal(6, Count(Camera.main.GetComponent<GameSetUp>().ground));
+
+        // A name with no saved map keeps the loaded one.
+        GameObject[,] loaded = MapMaker.map_Tile;
+        loadSave.loadName = "DMissing";
+        loadSave.Load();
+        Assert.Same(loaded, MapMaker.map_Tile);
+        Assert.Equal(6, Count(Camera.main.GetComponent<GameSetUp>().ground));
     }
 
     static int Count(Transform parent)
