@@ -11,11 +11,16 @@ public class GroundCheck : MonoBehaviour
 	}
 
     /// <summary>
-    /// Only ever sets true; JumpOnObj clears it while frames remain.
+    /// Set while touching the ground, cleared on leaving it; JumpOnObj also clears it while frames remain.
     /// </summary>
     void OnTriggerStay(Collider hit)
     {
         onGround = true;
+    }
+
+    void OnTriggerExit(Collider hit)
+    {
+        onGround = false;
     }
 
     // Update is called once per frame

@@ -11,6 +11,12 @@ public class PlayTests
         Assert.Equal(0f, stage.player.velocity.y);
         stage.Step();
         Assert.Equal("(0.00, -5.00, 0.00)", stage.player.velocity.ToString());
+
+        // Walking off a ledge, with no jump, falls too.
+        stage = new Stage(false);
+        stage.groundCheck.gameObject.SendMessage("OnTriggerExit");
+        stage.Step();
+        Assert.Equal(("(0.00, -5.00, 0.00)", false), (stage.player.velocity.ToString(), stage.jumper.canJump));
     }
 
     [Fact]
