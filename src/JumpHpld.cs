@@ -6,7 +6,7 @@ public class JumpHpld : Action
 {
     public JumpOnObj Jumper;
     public int addFlames = 3;
-    int rpeatFlames;
+    int repeatFlames;
 
     public override void OnStart()
     {
@@ -15,14 +15,14 @@ public class JumpHpld : Action
 
     public override TaskStatus OnUpdate()
     {
-        rpeatFlames = rpeatFlames - 1;
+        repeatFlames = repeatFlames - 1;
 
         // Fires on the first update and then every addFlames+1 updates, adding two frames to the
         // jumper.
-        if(rpeatFlames < 0)
+        if(repeatFlames < 0)
         {
             Jumper.addFlames = Jumper.addFlames + 2;
-            rpeatFlames = addFlames;
+            repeatFlames = addFlames;
         }
 
         return TaskStatus.Running;
