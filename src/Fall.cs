@@ -14,7 +14,7 @@ public class Fall : MonoBehaviour
 
     void FixedUpdate()
     {
-        if(groundCheck.GetComponent<GroundCheck>().onGround == false)
+        if(groundCheck.onGround == false)
         {
             // Replaces the whole velocity, so sideways motion stops while airborne.
             rigidbody.velocity = new Vector3(0, -fallSpeed, 0);
