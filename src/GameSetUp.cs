@@ -22,9 +22,9 @@ public class GameSetUp : MonoBehaviour
         items = MapMaker.map_Item;
 
         // 刪除所有在畫面中的Object
-        foreach (Transform item in ground)
+        foreach (Transform child in ground)
         {
-            Destroy(item.gameObject);
+            Destroy(child.gameObject);
         }
 
         // 根據全地圖陣列來生成物件

@@ -120,9 +120,9 @@ public class Load_Save : MonoBehaviour
         }
 
         // Items are children of tiles, so clearing ground's children removes both.
-        foreach (Transform item in Camera.main.GetComponent<GameSetUp>().ground)
+        foreach (Transform child in Camera.main.GetComponent<GameSetUp>().ground)
         {
-            Destroy(item.gameObject);
+            Destroy(child.gameObject);
         }
 
         height = 0;
